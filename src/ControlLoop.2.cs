@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using Utilities;
-using SimModels;
 using PelvaLix;
 using System.Xml.Serialization;
 

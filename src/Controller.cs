@@ -3,7 +3,6 @@ using System;
 using System.Windows.Forms;
 using System.Diagnostics;
 using VelvoniaUtilities;
-using VelvoniaUserControls;
 
 namespace PelvaLix
 {

@@ -125,8 +125,8 @@ namespace PelvaLix
 			if (_ctl.Algorithm == Algorithm.Parallel)
 			{
 				if (_Kc_ != 0)
-					_ctl.Ti /= _Kc_;
-				_ctl.Td *= _Kc_;
+					_ctl.Ti /= _ctl.Kc;
+				_ctl.Td *= _ctl.Kc;
 			}
 		}
 		/// <summary>
@@ -144,7 +144,7 @@ namespace PelvaLix
 			// the other way for the series controller.
 			switch (_ctl.Algorithm)
 			{
-				case Algorithm.Interactive:
+				case Algorithm.Noninteractive:
 					_ctl.Kc = _Kc_;
 					_ctl.Ti = _Ti_;
 					_ctl.Td = _Td_;
