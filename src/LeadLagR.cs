@@ -1,20 +1,18 @@
 using System;
+using PelvaLix;
 
 namespace VelvoniaUtilities
 {
     /// <summary>
     /// Discrete lead-lag (Ratio*Tc*s + 1)/(Tc*s + 1), sampled every Tscan. The output is
-    /// Ratio*x + (1 - Ratio)*lag, where the lag closes 1 - exp(-Tscan/Tc) of its gap to the input
-    /// each sample, so the output settles at the input. Ratio 0 is a plain first-order lag, a
-    /// ratio below 0 gives an inverse response and a ratio above 1 an overshoot. A zero time
-    /// constant passes the input straight through.
+    /// Ratio*x + (1 - Ratio)*lag, where the lag is a Filter of time constant Tc, so the output
+    /// settles at the input. Ratio 0 is a plain first-order lag, a ratio below 0 gives an inverse
+    /// response and a ratio above 1 an overshoot. A zero time constant passes the input through.
     /// </summary>
     public class LeadLagR
     {
         private double _ratio;
-        private TimeSpan _tc;
-        private TimeSpan _ts;
-        private double _lag;
+        private Filter _lag;
 
         /// <summary>
         /// A first-order lag with no time constant and a one second scan.
@@ -26,8 +24,7 @@ namespace VelvoniaUtilities
         public LeadLagR(double ratio, TimeSpan tc, TimeSpan tscan)
         {
             _ratio = ratio;
-            _tc = tc;
-            _ts = tscan;
+            _lag = new Filter(tc, tscan);
         }
 
         /// <summary>
@@ -43,7 +40,7 @@ namespace VelvoniaUtilities
         /// </summary>
         public void Initialize(double initVal)
         {
-            _lag = initVal;
+            _lag.Initialize(initVal);
         }
 
         public void InitCO(double initVal)
@@ -56,8 +53,7 @@ namespace VelvoniaUtilities
         /// </summary>
         public double GetNextOutput(double input)
         {
-            _lag += (input - _lag) * (1 - Math.Exp(-_ts.TotalSeconds / _tc.TotalSeconds));
-            return _ratio * input + (1 - _ratio) * _lag;
+            return _ratio * input + (1 - _ratio) * _lag.GetNextOutput(input);
         }
 
         public double GetNextCO(double input)
@@ -91,20 +87,20 @@ namespace VelvoniaUtilities
 
         public TimeSpan Tc
         {
-            get { return _tc; }
-            set { _tc = value; }
+            get { return _lag.Tf; }
+            set { _lag.Tf = value; }
         }
 
         public TimeSpan Tf
         {
-            get { return _tc; }
-            set { _tc = value; }
+            get { return _lag.Tf; }
+            set { _lag.Tf = value; }
         }
 
         public TimeSpan Tscan
         {
-            get { return _ts; }
-            set { _ts = value; }
+            get { return _lag.Tscan; }
+            set { _lag.Tscan = value; }
         }
     }
 }
