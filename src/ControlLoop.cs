@@ -19,6 +19,8 @@ namespace PelvaLix
             Disturbance disturbance;
         private
             Filter filter;
+        private
+            double flowRate;
         
         public ControlLoop()
         {
@@ -57,6 +59,7 @@ namespace PelvaLix
 
             setPoint = Controller.GetNextCO(PV);
             actualFlowRate = Valve.GetNextFlowRate(setPoint);
+            flowRate = actualFlowRate;
             // The disturbance is added after the valve, so it changes the total inflow but not the
             // valve position.
             FT = actualFlowRate + Disturbance.GetDisturbance();
@@ -109,9 +112,10 @@ namespace PelvaLix
             set { Controller.CO = value; }
         }
 
+        // The valve's flow from the last Execute; reading Valve.FlowRate would step the valve.
         public double FlowRate
         {
-            get { return Valve.FlowRate; }
+            get { return flowRate; }
         }
 
         public double PVmargin

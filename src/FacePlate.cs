@@ -61,8 +61,9 @@ namespace PelvaLix
         public void UpdatePV(double pv)
         {
             PV.Text = Utils.RoundToString(pv, accuracy);
-            // PV is not clamped here, unlike CO and SP. A PV outside PVmin..PVmax gives a bar
-            // value outside 0..maxBarValue.
+            // As for CO, the text shows PV as it is and only the bar is held to PVmin..PVmax.
+            if (pv < myController.PVmin) { pv = myController.PVmin; }
+            if (pv > myController.PVmax) { pv = myController.PVmax; }
             PVbar.Value = (int)((pv - myController.PVmin) / myController.PVspan * maxBarValue);
             // In Manual with setpoint tracking on, every PV update also moves the SP display to
             // the PV value.

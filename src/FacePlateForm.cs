@@ -117,8 +117,10 @@ namespace PelvaLix
 
 		void FormClosingHandler(object sender, FormClosingEventArgs e)
 		{
-			// Cancelling the close keeps the form and its faceplate alive so it can be shown
-			// again; this also cancels closes from the Close button, so only Dispose ends it.
+			// Cancelling the operator's close keeps the form and its faceplate alive so it can be
+			// shown again; an application exit or shutdown is let through.
+			if (e.CloseReason != CloseReason.UserClosing)
+				return;
 			e.Cancel = true;
 			Hide();
 		}

@@ -225,7 +225,7 @@ namespace PelvaLix
 
 			// Compute integration time and dead time intermediates
 			double	_integ = Math.Max(_integTime.TotalMinutes, 0);
-			double	_dead = Math.Max(_deadTime.TotalMinutes, 0);
+			double	_dead = Math.Max(_deadTime.TotalMinutes, 1.0/60);
 
 			switch (_modes)
 			{

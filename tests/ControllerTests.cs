@@ -26,6 +26,12 @@ namespace PelvaLix.Tests
                 loop.Execute();
             Assert.Equal(60, loop.Process.PV, 1);
             Assert.Equal(60, loop.PV, 1);
+
+            // Reading the flow does not step the valve's overshoot.
+            loop.Valve.Overshoot = 20;
+            loop.SP = 70;
+            loop.Execute();
+            Assert.Equal(loop.FlowRate, loop.FlowRate);
         }
 
         [Fact]

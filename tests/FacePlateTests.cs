@@ -57,6 +57,11 @@ namespace PelvaLix.Tests
 
             c.GetNextCO(42);
             Assert.Equal("42", Find<TextBox>(plate, "PV").Text);
+
+            // A PV past its range shows as it is, with the bar held full.
+            c.GetNextCO(105);
+            Assert.Equal("105", Find<TextBox>(plate, "PV").Text);
+            Assert.Equal(32768, Find<WelneVio.CustomProgressBar>(plate, "PVbar").Value);
         }
 
         [Fact]

@@ -50,6 +50,11 @@ namespace PelvaLix.Tests
             c = Tune(tank, TuningRule.Lambda, ActiveModes.PI, Algorithm.Interactive);
             Assert.Equal(integ * 3 * dead / Math.Pow(2 * dead, 2), c.Kc, 6);
             Assert.Equal(3 * dead, c.Ti, 6);
+
+            // A zero dead time is tuned as one second, as the other rules do.
+            tank.DeadTime = TimeSpan.Zero;
+            c = Tune(tank, TuningRule.ZieglerNichols, ActiveModes.PI, Algorithm.Interactive);
+            Assert.Equal(0.9 * integ * 60, c.Kc, 6);
         }
 
         // Converted settings give every algorithm the same control moves; the derivative filter
