@@ -1,7 +1,3 @@
-using System.Windows.Forms;
-using PelvaLix;
-using System.Xml.Serialization;
-
 namespace PelvaLix
 {
     /// <summary>
@@ -10,9 +6,9 @@ namespace PelvaLix
     /// </summary>
     public enum Algorithm { Noninteractive, Interactive, Parallel }
         /// <summary>
-        /// Mode of operation for the loop. Manual means the Operator2 directly controls the 
+        /// Mode of operation for the loop. Manual means the operator directly controls the 
         /// control signal (CO) for the loop, or VPO - valve position output.  Automatic
-        /// implies closed loop control, and operator2 may only change the SP.
+        /// implies closed loop control, and the operator may only change the SP.
         /// Cascade loops change the SP with a secondary loop output.
         /// </summary>
     public enum Mode   { Manual, Automatic, Cascade }
