@@ -64,8 +64,8 @@ namespace PelvaLix
             _putSp = mapVal(initSP);
             _sp_filter.Initialize( _putSp );
 
-            _putCoDeadBand = mapValCO(initCO);
-            _putCoOut = _putCoDeadBand;
+            _putCoInternal = mapValCO(initCO);
+            _putCoOut = _putCoInternal;
 
             _putFFo = initFF;
 
@@ -74,8 +74,8 @@ namespace PelvaLix
             double dif =  _actionSign == CtlDir.Direct  ?
                           _putSp - _putPv : _putPv - _putSp;
             _iPutLast = dif;
-            _putCoLagLast = dif;
-            _putCoLagPrev = dif;
+            _iPutLagLast = dif;
+            _iPutLagPrev = dif;
 
             double minusPv = _actionSign == CtlDir.Direct  ? -_putPv : _putPv;
             _dPutPvlast = minusPv;
@@ -122,13 +122,13 @@ namespace PelvaLix
                 _putSp = _putPv;
                 // Re-initializing the set-point filter at the tracked value avoids a filter
                 // transient when tracking ends.
-                _putSp_DeadBand = _putPv;
+                _putSpInternal = _putPv;
                 _sp_filter.Initialize(_putPv);
             }
             else
             {
                 // filter set point module
-                _putSp_DeadBand = _sp_filter.GetNextOutput(_putSp);
+                _putSpInternal = _sp_filter.GetNextOutput(_putSp);
             }
 
             /*****************************************
@@ -136,7 +136,7 @@ namespace PelvaLix
              *****************************************/
 
             _iPut =
-                _actionSign == CtlDir.Direct ? _putSp_DeadBand - _putPv : _putPv - _putSp_DeadBand;
+                _actionSign == CtlDir.Direct ? _putSpInternal - _putPv : _putPv - _putSpInternal;
 
             // The sign follows the action direction so that derivative on PV has the same sign
             // convention as the error.
@@ -145,8 +145,8 @@ namespace PelvaLix
 
             // First-order lag of the error with factor 1 - exp(-Tscan/tauD); for example Tscan
             // equal to tauD gives about 0.63 of the step per scan.
-            _putCoLag =
-                _putCoLagLast + (_iPut - _putCoLagLast) *
+            _iPutLag =
+                _iPutLagLast + (_iPut - _iPutLagLast) *
                     (1 - Math.Exp(-_Tscan / tauD));
 
             _dPutLag =
@@ -171,7 +171,7 @@ namespace PelvaLix
             double dP;
             // With I_PD the proportional term acts on PV only, so set-point steps do not kick the
             // output.
-            if (_Ic == SPAction.I_PD)
+            if (_spAction == SPAction.I_PD)
                 dP = putKcH * (_dPutPv - _dPutPvlast);
             else
                 dP = putKcH * (_iPut - _iPutLast);
@@ -186,8 +186,8 @@ namespace PelvaLix
             double deriv;
             // Only the PID form differentiates the error; the other forms differentiate PV to
             // avoid set-point kicks.
-            if (_Ic == SPAction.PID)
-                deriv = putKcD * (_putCoLag - 2 * _putCoLagLast + _putCoLagPrev);
+            if (_spAction == SPAction.PID)
+                deriv = putKcD * (_iPutLag - 2 * _iPutLagLast + _iPutLagPrev);
             else
                 deriv = putKcD * (_dPutLag - 2 * _dPutLaglast + _dPutLagPrev);
 
@@ -198,14 +198,14 @@ namespace PelvaLix
              *      anti-windup and new output
              *****************************************/
 
-            if (linValCO(_putCoDeadBand) > _COmax)
+            if (linValCO(_putCoInternal) > _COmax)
             {
                 // Integration that would push further past a limit is dropped; integration back
                 // toward the range is kept.
                 if (dI > 0.0)
                     dI = 0.0;
             }
-            else if (linValCO(_putCoDeadBand) < _COmin)
+            else if (linValCO(_putCoInternal) < _COmin)
             {
                 if (dI < 0.0)
                     dI = 0.0;
@@ -219,22 +219,22 @@ namespace PelvaLix
                  *          initialize
                  *****************************************/
 
-                _putCoDeadBand = _slaveLoop.MasterInitValue;
+                _putCoInternal = _slaveLoop.MasterInitValue;
             }
             else if (_mode != Mode.Manual)
             {
                 // In manual mode the output is left unchanged, and only the CO setter moves it.
-                _putCoDeadBand = _putCoDeadBand + (dFF + (dP + dI + deriv));
+                _putCoInternal = _putCoInternal + (dFF + (dP + dI + deriv));
             }
 
             // Clamping affects only the sent output, so the unclamped value stays visible as
             // InternalCO and drives anti-windup.
-            if (_putCoDeadBand > mapValCO(_COmax))
+            if (_putCoInternal > mapValCO(_COmax))
                 _putCoOut = mapValCO(_COmax);
-            else if (_putCoDeadBand < mapValCO(_COmin))
+            else if (_putCoInternal < mapValCO(_COmin))
                 _putCoOut = mapValCO(_COmin);
             else
-                _putCoOut = _putCoDeadBand;
+                _putCoOut = _putCoInternal;
 
             // The slave's set point is written only while the slave is in cascade.
             if (_slaveLoop != null && _slaveLoop.Mode == Mode.Cascade)
@@ -257,8 +257,8 @@ namespace PelvaLix
 
             // The histories shift only after all terms are computed, because they use the previous
             // values.
-            _putCoLagPrev = _putCoLagLast;
-            _putCoLagLast = _putCoLag;
+            _iPutLagPrev = _iPutLagLast;
+            _iPutLagLast = _iPutLag;
             _iPutLast = _iPut;
 
             _dPutLagPrev = _dPutLaglast;
@@ -268,7 +268,7 @@ namespace PelvaLix
             // The feed forward is stored so the next call adds only its change.
             _putFFo = ffwd;
             _stopwatch.Stop();
-            _Dt = _stopwatch.Elapsed;
+            _executionTime = _stopwatch.Elapsed;
             return CO;
         }
     }

@@ -138,12 +138,12 @@ namespace PelvaLix
         {
             set
             {
-                _Ic = value;
+                _spAction = value;
             }
 
             get
             {
-                return _Ic;
+                return _spAction;
             }
         }
 
@@ -438,7 +438,7 @@ namespace PelvaLix
         {
             get
             {
-                return linVal(_putSp_DeadBand);
+                return linVal(_putSpInternal);
             }
         }
 
@@ -460,7 +460,7 @@ namespace PelvaLix
                         _putCoOut = mapValCO(value);
                         // Both the sent and the internal output are set so that automatic control
                         // resumes from this value.
-                        _putCoDeadBand = mapValCO(value);
+                        _putCoInternal = mapValCO(value);
                     }
                 }
             }
@@ -479,7 +479,7 @@ namespace PelvaLix
         {
             get
             {
-                return linValCO(_putCoDeadBand);
+                return linValCO(_putCoInternal);
             }
         }
 
@@ -515,11 +515,11 @@ namespace PelvaLix
         {
             set
             {
-                _Dt = value;
+                _executionTime = value;
             }
             get
             {
-                return _Dt;
+                return _executionTime;
             }
         }
     }

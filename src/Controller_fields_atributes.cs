@@ -59,7 +59,7 @@ namespace PelvaLix
 
         private CtlDir _actionSign = CtlDir.Direct;
         private Algorithm _algorithm;
-        private SPAction _Ic;
+        private SPAction _spAction;
 
 
         //***********************************************************************
@@ -83,7 +83,7 @@ namespace PelvaLix
         /// local set point after filtering
         /// used in algorithm execution code
         /// </summary>
-        private double _putSp_DeadBand = 0.0;
+        private double _putSpInternal = 0.0;
 
         /// <summary>
         /// control output sent out, limited to the CO range
@@ -93,7 +93,7 @@ namespace PelvaLix
         /// <summary>
         /// present local control variable to be used by the algorithm
         /// </summary>
-        private double _putCoDeadBand = 0.0;
+        private double _putCoInternal = 0.0;
 
         /// <summary>
         /// control error: present and previous
@@ -104,9 +104,9 @@ namespace PelvaLix
         /// <summary>
         /// filtered control error: present, previous and the one before
         /// </summary>
-        private double _putCoLag = 0.0;
-        private double _putCoLagLast = 0.0;
-        private double _putCoLagPrev = 0.0;
+        private double _iPutLag = 0.0;
+        private double _iPutLagLast = 0.0;
+        private double _iPutLagPrev = 0.0;
 
         /// <summary>
         /// previous feed forward value
@@ -129,6 +129,6 @@ namespace PelvaLix
 
         private string _name = ControlLoopResources.Controller_Controller;
 
-        private TimeSpan _Dt = TimeSpan.Zero;
+        private TimeSpan _executionTime = TimeSpan.Zero;
     }
 }
