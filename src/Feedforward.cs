@@ -19,7 +19,7 @@ namespace PelvaLix
 		private TimeSpan scanTime_;
 		private TimeSpan Dt;
 		private DeadSamples deadSamples_;
-		private LeadLag scaledOutput;
+		private LeadLag leadLag_;
 
 		/// <summary>
 		/// Creates a new Feed Forward.
@@ -43,8 +43,8 @@ namespace PelvaLix
 			deadSamples_ = new DeadSamples(0);
 
 			// Create transient computing ramps
-			scaledOutput = new LeadLag();
-			scaledOutput.Initialize( initVal );
+			leadLag_ = new LeadLag();
+			leadLag_.Initialize( initVal );
 		}
 
 		/// <summary>
@@ -53,7 +53,7 @@ namespace PelvaLix
 		/// <param name="input"></param>
 		public void Initialize(double input)
 		{
-			scaledOutput.Initialize(input);
+			leadLag_.Initialize(input);
 		}
 
 		/// <summary>
@@ -125,8 +125,8 @@ namespace PelvaLix
 			// Order matters: the lead/lag stage runs on the percent value first, then the
 			// dead-sample queue delays its result, and only then is it scaled back to output
 			// units.
-			double scaledPlusDeadtime = scaledOutput.GetOutputDelayed(scaledInput, scanTime_);
-			result = deadSamples_.FiFo(scaledPlusDeadtime);
+			double leadLagOutput = leadLag_.GetOutputDelayed(scaledInput, scanTime_);
+			result = deadSamples_.FiFo(leadLagOutput);
 
 			return ScaleOutput(result);
 		}
@@ -136,8 +136,8 @@ namespace PelvaLix
 		/// </summary>
 		public double K
 		{
-			get{return scaledOutput.ProportionalGain;}
-			set{scaledOutput.ProportionalGain = value;}
+			get{return leadLag_.ProportionalGain;}
+			set{leadLag_.ProportionalGain = value;}
 		}
 
 		/// <summary>
@@ -145,13 +145,13 @@ namespace PelvaLix
 		/// </summary>
 		public TimeSpan Tlead
 		{
-			get{return scaledOutput.LeadTime;}
+			get{return leadLag_.LeadTime;}
 			set
 			{
 				if(value.TotalSeconds < 0)
 					throw new Exception("PID Devices : Lead time can not be less than zero seconds.");
 
-				scaledOutput.LeadTime = value;
+				leadLag_.LeadTime = value;
 			}
 		}
 
@@ -160,13 +160,13 @@ namespace PelvaLix
 		/// </summary>
 		public TimeSpan Tlag
 		{
-			get{return scaledOutput.LagTime;}
+			get{return leadLag_.LagTime;}
 			set
 			{
 				if(value.TotalSeconds < 0)
 					throw new Exception("PID Devices : Lead time can not be less than zero seconds.");
 
-				scaledOutput.LagTime = value;
+				leadLag_.LagTime = value;
 			}
 		}
 

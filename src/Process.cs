@@ -177,7 +177,7 @@ public class Process {
                 lagTimes = value;
                 // There is one more stage value than lag times, because element 0 holds the input
                 // to the first lag.
-                lagTimeStamps = new double[lagTimes.Length + 1];
+                lagStages = new double[lagTimes.Length + 1];
             }
         }
 
@@ -260,8 +260,8 @@ public class Process {
                 initPV = value; // initPV stores the initialisation value for future reference
                 // Every stage, including the input, starts at initPV, so a reset gives no
                 // transient.
-                for (i = 0; i < lagTimeStamps.Length; i++)
-                    lagTimeStamps[i] = initPV; // This sets all lags to the specified value
+                for (i = 0; i < lagStages.Length; i++)
+                    lagStages[i] = initPV; // This sets all lags to the specified value
                 pv = value;
                 integratorOutput = 0; // Reset the integrator
             }
@@ -277,8 +277,8 @@ public class Process {
 
                 // The input stage is rebuilt from initPV on the next sample, so a value forced
                 // here decays back through the lags. The integrator is left untouched.
-                for (i=0; i<lagTimeStamps.Length; i++) {
-                    lagTimeStamps[i] = value;
+                for (i=0; i<lagStages.Length; i++) {
+                    lagStages[i] = value;
                 }
                 pv = value;
             }
@@ -323,7 +323,7 @@ public class Process {
             }
             // The input to the first lag is a deviation added to initPV, so holding CO at initCO
             // on a non-integrating process keeps PV at initPV apart from noise.
-            lagTimeStamps[0] = initPV + moveByPV;
+            lagStages[0] = initPV + moveByPV;
 
             // Calculates the series lag response, stage by stage
             for (i = 0; i < lagTimes.Length; i++) {
@@ -332,13 +332,13 @@ public class Process {
                 var lagSeconds = lagTimes[i].TotalSeconds;
                 // A zero or negative time constant passes the stage input straight through.
                 if (lagSeconds <= 0) {
-                    lagTimeStamps[i + 1] = lagTimeStamps[i]; // Zero time constant doesn't lag
+                    lagStages[i + 1] = lagStages[i]; // Zero time constant doesn't lag
                 } else {
-                    delta = lagTimeStamps[i] - lagTimeStamps[i + 1];
+                    delta = lagStages[i] - lagStages[i + 1];
                     // Each stage closes a fixed fraction 1 - exp(-Ts/tau) of the gap to its input
                     // per sample. With Ts = 1 s and tau = 10 s that is about 0.095, so a step of
                     // 10 moves the stage about 0.95 on the first sample.
-                    lagTimeStamps[i + 1] += delta * (1 - Math.Exp(-samplingSeconds / lagSeconds));
+                    lagStages[i + 1] += delta * (1 - Math.Exp(-samplingSeconds / lagSeconds));
                 }
             }
 
@@ -350,7 +350,7 @@ public class Process {
                 randomNoise = Utils.RandomGaussian(0d, Noise / 5d);
             } while (randomNoise > Noise / 2 || randomNoise < -Noise / 2);
 
-            pv = lagTimeStamps[lagTimeStamps.Length - 1] + randomNoise;
+            pv = lagStages[lagStages.Length - 1] + randomNoise;
             
             // Return the calculated PV value
             return pv;
@@ -372,7 +372,7 @@ public class Process {
         private double gain;
 
         /// <summary> Outputs of the lag stages; element 0 is the input to the first lag</summary>
-        private double[] lagTimeStamps;
+        private double[] lagStages;
 
         // Dead time element, which also holds the sampling interval
         private DeadTime deadExceptIntegTime;
