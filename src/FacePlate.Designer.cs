@@ -129,7 +129,7 @@ namespace PelvaLix
             this.Manual.TabIndex = 2;
             this.Manual.Text = "Manual";
             this.Manual.UseVisualStyleBackColor = true;
-            this.Manual.CheckedChanged += new System.EventHandler(this.SG2Mode_CheckedChanged);
+            this.Manual.CheckedChanged += new System.EventHandler(this.Manual_CheckedChanged);
             // 
             // Auto
             // 
@@ -179,8 +179,8 @@ namespace PelvaLix
             this.SP.Size = new System.Drawing.Size(43, 20);
             this.SP.TabIndex = 1;
             this.SP.Text = "";
-            this.SP.KeyDown += new System.Windows.Forms.KeyEventHandler(this.GSPValLab_KeyDown);
-            this.SP.Leave += new System.EventHandler(this.GSPValLab_Leave);
+            this.SP.KeyDown += new System.Windows.Forms.KeyEventHandler(this.SP_KeyDown);
+            this.SP.Leave += new System.EventHandler(this.SP_Leave);
             // 
             // COLab
             // 
@@ -610,7 +610,7 @@ namespace PelvaLix
             this.Controls.Add(this.PanelSelectorBox);
             this.Name = "FacePlate";
             this.Size = new System.Drawing.Size(204, 331);
-            this.Load += new System.EventHandler(this.SG2_Load);
+            this.Load += new System.EventHandler(this.FacePlate_Load);
             this.Paint += new System.Windows.Forms.PaintEventHandler(this.FacePlate_Paint);
             ((System.ComponentModel.ISupportInitialize)(this.TrendControl)).EndInit();
             this.ModeGroup.ResumeLayout(false);

@@ -39,7 +39,7 @@ namespace PelvaLix
             myController.FacePlate = this;
         }
 
-        private void SG2_Load(object sender, EventArgs e)
+        private void FacePlate_Load(object sender, EventArgs e)
         {
             UpdateAll();
         }
@@ -272,16 +272,16 @@ namespace PelvaLix
             }
         }
 
-        private void GSPValLab_KeyDown(object sender, KeyEventArgs e)
+        private void SP_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == System.Windows.Forms.Keys.Return)
             {
-                GSPValLab_Leave(sender,EventArgs.Empty);
+                SP_Leave(sender,EventArgs.Empty);
                 e.SuppressKeyPress = true;
             }
         }
 
-        private void GSPValLab_Leave(object sender,EventArgs e)
+        private void SP_Leave(object sender,EventArgs e)
         {
             double wk = 0.0;
             wk = Utils.ParseDouble("SP", SP.Text, myController.PVmin, myController.PVmax, myController.SP);
@@ -398,7 +398,7 @@ namespace PelvaLix
             UpdateMode(myController.Mode);
         }
 
-        private void SG2Mode_CheckedChanged(object sender, EventArgs e)
+        private void Manual_CheckedChanged(object sender, EventArgs e)
         {
             if (!Manual.Checked)
             return;
