@@ -68,7 +68,7 @@ namespace PelvaLix
 		public double PercentBacklash 
 		{
 			get {return properties.PercentBacklash;}
-			set {properties.PercentBacklash = value;;}
+			set {properties.PercentBacklash = value;}
 		}
 
 		[StructLayout(LayoutKind.Auto)]

@@ -229,7 +229,7 @@ namespace PelvaLix
             {
                 // This is the inverse of the UpdateCO mapping. For example, with COmin 0 and
                 // COspan 100, a trackbar value of 8192 gives 8192*100/32768 = 25.
-                myController.CO = myController.COmin + myController.COspan * COTrendControl.Value / (double)maxBarValue;
+                myController.CO = myController.COmin + myController.COspan * COTrendControl.Value / maxBarValue;
                 UpdateCO(myController.CO);
             }
         }
@@ -238,7 +238,7 @@ namespace PelvaLix
         {
             // The SP trackbar has no mode check here. It is disabled in Cascade and while
             // tracking, so it cannot scroll then.
-            myController.SP = myController.PVmin + myController.PVspan * TrendControl.Value / (double)maxBarValue;
+            myController.SP = myController.PVmin + myController.PVspan * TrendControl.Value / maxBarValue;
             UpdateSP(myController.SP);
         }
 
@@ -259,15 +259,13 @@ namespace PelvaLix
 
         private void CO_Leave(object sender, EventArgs e)
         {
-            double wk=0.0;
             // In any mode other than Manual, edits typed into CO are ignored and the box is left
             // as typed.
             if (myController.Mode == Mode.Manual)
             {
                 // The text is parsed within COmin..COmax, and the current CO is passed as the last
                 // argument.
-                wk = Utils.ParseDouble("CO", CO.Text, myController.COmin, myController.COmax, myController.CO);
-                myController.CO = wk;
+                myController.CO = Utils.ParseDouble("CO", CO.Text, myController.COmin, myController.COmax, myController.CO);
                 UpdateCO(myController.CO);
             }
         }
@@ -283,9 +281,7 @@ namespace PelvaLix
 
         private void SP_Leave(object sender,EventArgs e)
         {
-            double wk = 0.0;
-            wk = Utils.ParseDouble("SP", SP.Text, myController.PVmin, myController.PVmax, myController.SP);
-            myController.SP = wk;  
+            myController.SP = Utils.ParseDouble("SP", SP.Text, myController.PVmin, myController.PVmax, myController.SP);
             UpdateSP(myController.SP);
         }
 
@@ -300,9 +296,7 @@ namespace PelvaLix
 
         private void KcBox_Leave(object sender,EventArgs e)
         {
-            double gain = 0.0;
-            gain = Utils.ParseDouble("Kc", KcBox.Text, myController.Kc);
-            myController.Kc = gain;   
+            myController.Kc = Utils.ParseDouble("Kc", KcBox.Text, myController.Kc);
             KcBox.Text = Utils.RoundToString(myController.Kc, accuracy);
         }
 
@@ -317,12 +311,10 @@ namespace PelvaLix
 
         private void TfBox_Leave(object sender, EventArgs e)
         {
-            double wk = 0.0;
             // The gains and filter times are parsed with a lower bound of 0 and NaN as the upper
             // bound. The current value is passed as the last argument. The box is then rewritten
             // from the stored value so that it shows what was kept.
-            wk = Utils.ParseDouble("Tf", TfBox.Text, 0, double.NaN, myController.Tf);
-            myController.Tf = wk;
+            myController.Tf = Utils.ParseDouble("Tf", TfBox.Text, 0, double.NaN, myController.Tf);
             TfBox.Text = Utils.RoundToString(myController.Tf, accuracy);
         }
 
@@ -337,9 +329,7 @@ namespace PelvaLix
 
         private void TiBox_Leave(object sender, EventArgs e)
         {
-            double wk = 0.0;
-            wk = Utils.ParseDouble("Ti", TiBox.Text, 0, double.NaN, myController.Ti);
-            myController.Ti = wk;  
+            myController.Ti = Utils.ParseDouble("Ti", TiBox.Text, 0, double.NaN, myController.Ti);
             TiBox.Text = Utils.RoundToString(myController.Ti, accuracy);
         }
 
@@ -354,9 +344,7 @@ namespace PelvaLix
 
         private void TdBox_Leave(object sender, EventArgs e)
         {
-            double wk = 0.0;
-            wk = Utils.ParseDouble("Td", TdBox.Text, 0, double.NaN, myController.Td);
-            myController.Td = wk;
+            myController.Td = Utils.ParseDouble("Td", TdBox.Text, 0, double.NaN, myController.Td);
             TdBox.Text = Utils.RoundToString(myController.Td,accuracy);
         }
 
@@ -371,9 +359,7 @@ namespace PelvaLix
 
         private void SPfBox_Leave(object sender, EventArgs e)
         {
-            double wk = 0.0;
-            wk = Utils.ParseDouble("Tspf", SPfBox.Text, 0, double.NaN, myController.Tspf);
-            myController.Tspf = wk;  
+            myController.Tspf = Utils.ParseDouble("Tspf", SPfBox.Text, 0, double.NaN, myController.Tspf);
             SPfBox.Text = Utils.RoundToString(myController.Tspf, accuracy);
         }
 

@@ -50,7 +50,7 @@ namespace PelvaLix
 			controller.SP = 0;
 			controller.Td = 0;
 			controller.Ti = 1;
-			controller.Tscan = (double)1/60;
+			controller.Tscan = 1.0/60;
 			controller.Tspf = 0;
 			m_facePlate.Controller = controller;
 			m_facePlate.Dock = System.Windows.Forms.DockStyle.Fill;

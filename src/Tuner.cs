@@ -31,7 +31,6 @@ namespace PelvaLix
 			try
 			{
 				lockTaken = System.Threading.Monitor.TryEnter(_syncRoot, new System.TimeSpan(0, 0, 0, 0, System.Threading.Timeout.Infinite));
-				TuningRule algorithm;
 
 				// Set parameters and properties for computing
 				// controller tuning.
@@ -54,12 +53,10 @@ namespace PelvaLix
 					_lagTime = _proc.LagTimes[0];
 				}
 
-				algorithm = rule;
-
 				// Any rule other than the three listed falls to Ziegler-Nichols; Lambda and
 				// Ziegler-Nichols switch to their integrating forms when the process is an
 				// integrator.
-				switch (algorithm)
+				switch (rule)
 				{
 					case TuningRule.CohenCoon:
 						CohCoon();
